@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs the insect round countdown and saves the best score under "Record" when it ends.
+/// </summary>
+public class Scoreon : MonoBehaviour {
+		private float minutes;
+    		private float seconds;
+		public UILabel Timer;
+		public float timer;
+		public UILabel scorelabel;
+		public float overtime;
+		public float rec;
+		public OnMouse OnMouse;
+		public UILabel label;
+		private bool lost = true;
+		/// <summary>
+		/// Static so taps on any insect can add to it; Start resets it each round.
+		/// </summary>
+		public static int health = 0;
+		void Start () {
+				health = 0;
+		}
+
+		public void Update () {
+				label.text = "" + health;
+
+				minutes = Mathf.Floor(timer / 60);
+
+				// Rounding can show 60 seconds, for example timer 59.7 shows "0 : 60".
+				seconds = Mathf.RoundToInt(timer % 60);
+
+				timer -= Time.deltaTime;
+
+				Timer.text = minutes.ToString() + " : " + seconds.ToString();
+				if (timer<=overtime) {
+						// Pinning timer to 0 keeps the test below true on every later frame.
+						timer=0;
+						if (health>rec){
+								rec=health;
+						}
+						// This runs every frame once time is up, but the win event fires only once
+						// because of the lost flag.
+						PlayerPrefs.SetFloat("Record",rec);
+						if (lost)
+						{
+								NGameMenu.Instance.OnWon();
+								lost = false;
+						}
+				}
+		}
+}
