@@ -20,7 +20,7 @@ public class Dvig : MonoBehaviour {
 
 
 	void Update () {
-				if (NGameMenu.Instance.State == NGameMenu.State.Play) {
+				if (NGameMenu.Instance.state == NGameMenu.State.Play) {
 
 						m = m + 1;
 						// One prefab every 51 frames, entering from the left edge, x between -30

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Dvig1 : MonoBehaviour {
 
 		void Start () {
-				if (NGameMenu.Instance.State == NGameMenu.State.Play) {
+				if (NGameMenu.Instance.state == NGameMenu.State.Play) {
 						// Rotation is set only if the game is already in Play when the object
 						// starts.
 						transform.rotation = Quaternion.Euler (new Vector3 (270, 180, 0));
@@ -15,7 +15,7 @@ public class Dvig1 : MonoBehaviour {
 		}
 
 		void Update () {
-				if(NGameMenu.Instance.State == NGameMenu.State.Play) {
+				if(NGameMenu.Instance.state == NGameMenu.State.Play) {
 						transform.position -= Vector3.forward * Time.deltaTime * 10;
 						 }
 		}

@@ -9,7 +9,7 @@ public class Dviga : MonoBehaviour {
 				}
 
 	void Update () {
-				if (NGameMenu.Instance.State == NGameMenu.State.Play) {
+				if (NGameMenu.Instance.state == NGameMenu.State.Play) {
 						transform.position += Vector3.right * Time.deltaTime * 10;
 				}
 		}

@@ -14,7 +14,7 @@ public class OnMouse : MonoBehaviour {
 		}
 
 		void OnMouseDown(){
-				if (NGameMenu.Instance.State == NGameMenu.State.Play) {
+				if (NGameMenu.Instance.state == NGameMenu.State.Play) {
 						// Sco must run before Destroy, since it reads this object's tag.
 						Sco ();
 						Destroy (gameObject);

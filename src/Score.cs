@@ -29,7 +29,7 @@ public class Score : MonoBehaviour {
 
 		void Update () {
 				minutes = Mathf.Floor (timer / 60);
-				seconds = Mathf.RoundToInt (timer % 60);
+				seconds = Mathf.Floor (timer % 60);
 				timer -= Time.deltaTime;
 				
 				Timer.text = minutes.ToString () + " : " + seconds.ToString ();

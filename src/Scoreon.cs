@@ -27,8 +27,7 @@ public class Scoreon : MonoBehaviour {
 
 				minutes = Mathf.Floor(timer / 60);
 
-				// Rounding can show 60 seconds, for example timer 59.7 shows "0 : 60".
-				seconds = Mathf.RoundToInt(timer % 60);
+				seconds = Mathf.Floor(timer % 60);
 
 				timer -= Time.deltaTime;
 
