@@ -10,8 +10,11 @@ public static class Program {
 			case "insects":
 				InsectRound.Run ();
 				return 0;
+			case "boat":
+				BoatRound.Run ();
+				return 0;
 		}
-		Console.Error.WriteLine ("usage: example insects");
+		Console.Error.WriteLine ("usage: example insects | boat");
 		return 1;
 	}
 

@@ -20,6 +20,7 @@ public class Score : MonoBehaviour {
 
 	private void Awake()
 	{
+		score = goal;
 	}
 
 		void Start() {

@@ -21,13 +21,26 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public float mass = 1;
-		public Vector3 velocity;
-		public Vector3 centerOfMass;
+		public bool useGravity = true;
+		public Vector3 velocity, angularVelocity, centerOfMass;
+		Vector3 acceleration, angularAcceleration;
 
+		/// <summary>A force is divided by mass, an acceleration taken as given; they add up within a step.</summary>
 		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force) {
+			acceleration += mode == ForceMode.Force ? force / mass : force;
 		}
 
 		public void AddTorque (Vector3 torque, ForceMode mode = ForceMode.Force) {
+			angularAcceleration += mode == ForceMode.Force ? torque / mass : torque;
+		}
+
+		/// <summary>Ends a fixed step: integrates the sums, and gravity while useGravity, into the motion.</summary>
+		internal void Step (float deltaTime) {
+			velocity += (acceleration + (useGravity ? Physics.gravity : Vector3.zero)) * deltaTime;
+			angularVelocity += angularAcceleration * deltaTime;
+			transform.position += velocity * deltaTime;
+			transform.rotation = Quaternion.AngleAxis (angularVelocity.magnitude * deltaTime * 180 / MathF.PI, angularVelocity) * transform.rotation;
+			acceleration = angularAcceleration = Vector3.zero;
 		}
 	}
 

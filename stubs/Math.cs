@@ -152,6 +152,14 @@ namespace UnityEngine {
 		public static float deltaTime { get; internal set; }
 	}
 
+	/// <summary>The keyboard's part: each axis holds what the host last set, 0 before.</summary>
+	public static class Input {
+		static readonly Dictionary<string, float> axes = new Dictionary<string, float> ();
+
+		public static float GetAxis (string axisName) => axes.TryGetValue (axisName, out float value) ? value : 0;
+		public static void SetAxis (string axisName, float value) => axes[axisName] = value;
+	}
+
 	public static class Debug {
 		public static void Log (object message) => Console.WriteLine (message);
 	}

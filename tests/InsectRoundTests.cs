@@ -1,21 +1,12 @@
 using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
-
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>The insect round, built as the example builds it.</summary>
 public class InsectRoundTests {
 	public InsectRoundTests () {
 		InsectRound.Build ();
-	}
-
-	static void Frames (int count) {
-		for (int i = 0; i < count; i++)
-			Engine.Frame (Program.FrameTime);
 	}
 
 	static GameObject Spawned (string tag) {
@@ -24,35 +15,35 @@ public class InsectRoundTests {
 
 	[Fact]
 	public void DvigSpawnsEachKindOnItsFrameCountInItsBandUntilTheRoundEnds () {
-		Frames (45);
+		Host.Frames (45);
 		Assert.Empty (InsectRound.Alive ());
-		Frames (1);
+		Host.Frames (1);
 		Vector3 t = Spawned ("Tarakan").transform.position;
 		Assert.Equal ("Obj1", Spawned ("Tarakan").name);
 		Assert.InRange (t.x, 26f, 30f);
 		Assert.InRange (t.z, -18f, 20f);
-		Frames (2);
+		Host.Frames (2);
 		Vector3 z = Spawned ("Zhuk").transform.position;
 		Assert.Equal ("Obj2", Spawned ("Zhuk").name);
 		Assert.InRange (z.x, -23f, 36f);
 		Assert.InRange (z.z, 15f, 17f);
-		Frames (3);
+		Host.Frames (3);
 		Vector3 m = Spawned ("Muha").transform.position;
 		Assert.Equal ("Obj3", Spawned ("Muha").name);
 		Assert.InRange (m.x, -30f, -26f);
 		Assert.InRange (m.z, -12f, 12f);
 		Assert.Equal (1.006f, m.y);
 		InsectRound.game.OnLost ();
-		Frames (100);
+		Host.Frames (100);
 		Assert.Equal (3, InsectRound.Alive ().Length);
 	}
 
 	[Fact]
 	public void EachCrawlerMovesItsWayAtTenUnitsASecond () {
-		Frames (51);
+		Host.Frames (51);
 		GameObject tarakan = Spawned ("Tarakan"), zhuk = Spawned ("Zhuk"), muha = Spawned ("Muha");
 		Vector3 t = tarakan.transform.position, z = zhuk.transform.position, m = muha.transform.position;
-		Frames (3);
+		Host.Frames (3);
 		Assert.Equal (t.x - 1, tarakan.transform.position.x, 3);
 		Assert.Equal (z.z - 1, zhuk.transform.position.z, 3);
 		Assert.Equal (m.x + 1, muha.transform.position.x, 3);
@@ -63,20 +54,18 @@ public class InsectRoundTests {
 
 	[Fact]
 	public void ATapScoresItsTagPlaysItsClipAndRemovesTheInsect () {
-		Frames (46);
+		Host.Frames (46);
 		GameObject tarakan = Spawned ("Tarakan"), untagged = (GameObject) Object.Instantiate (tarakan);
 		untagged.tag = "Untagged";
-		TextWriter standard = Console.Out;
-		StringWriter console = new StringWriter ();
-		Console.SetOut (console);
-		tarakan.SendMessage ("OnMouseDown");
-		untagged.SendMessage ("OnMouseDown");
-		Console.SetOut (standard);
-		Assert.Equal ("sound: tarakan" + Environment.NewLine, console.ToString ());
+		string sounds = Host.Console (() => {
+			tarakan.SendMessage ("OnMouseDown");
+			untagged.SendMessage ("OnMouseDown");
+		});
+		Assert.Equal ("sound: tarakan" + Environment.NewLine, sounds);
 		Assert.Equal (1, Scoreon.health);
 		Assert.False (tarakan);
 		Assert.False (untagged);
-		Frames (2);
+		Host.Frames (2);
 		GameObject zhuk = Spawned ("Zhuk");
 		InsectRound.game.OnWon ();
 		zhuk.SendMessage ("OnMouseDown");
@@ -102,19 +91,19 @@ public class InsectRoundTests {
 	public void ScoreonShowsTheCountFloorsTheSecondsSavesTheBetterRecordAndEndsTheRoundAsWon () {
 		InsectRound.score.timer = 59.7f;
 		InsectRound.score.rec = 5;
-		Frames (1);
+		Host.Frames (1);
 		Assert.Equal ("0 : 59", InsectRound.score.Timer.text);
 		Scoreon.health = 3;
-		Frames (1);
+		Host.Frames (1);
 		Assert.Equal ("3", InsectRound.score.label.text);
 		Assert.Equal (NGameMenu.State.Play, InsectRound.game.state);
 		InsectRound.score.timer = 0;
-		Frames (1);
+		Host.Frames (1);
 		Assert.Equal (5, PlayerPrefs.GetFloat ("Record"));
 		Assert.Equal (NGameMenu.State.Won, InsectRound.game.state);
 		Scoreon.health = 7;
 		InsectRound.game.OnLost ();
-		Frames (1);
+		Host.Frames (1);
 		Assert.Equal (7, PlayerPrefs.GetFloat ("Record"));
 		Assert.Equal (NGameMenu.State.Won, InsectRound.game.state);
 	}
