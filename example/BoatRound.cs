@@ -1,9 +1,10 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
 /// The boat round: the player's boat collects the pickups before Score's 60 s run out, past a parking
-/// spot, over the water.
+/// spot, over the water, among the scenery.
 /// </summary>
 public static class BoatRound {
 	public static NGameMenu game;
@@ -12,6 +13,12 @@ public static class BoatRound {
 	public static Collectioner collectioner;
 	public static Score score;
 	public static ParkingCollider spot;
+	public static FishMovements[] fish;
+	public static ArrowAnimation arrow;
+	public static RotatorScript lamp;
+	public static RotateAroundScript buoy;
+	public static SplineMove spline;
+	public static RandomFactory factory;
 	static bool atSpot;
 	static readonly Vector3[] pickups = { new Vector3 (-0.7f, 11, 10), new Vector3 (2.7f, 33, 37.3f), new Vector3 (20.7f, 36.3f, 48.8f) };
 
@@ -35,8 +42,9 @@ public static class BoatRound {
 		collectioner = boat.AddComponent<Collectioner> ();
 		collectioner.ObjectTag = "Pickup";
 		collectioner.Explosion = explosion;
+		factory = new RandomFactory { Objects = new[] { Pickup ("Shell"), Pickup ("Star") } };
 		foreach (Vector3 at in pickups)
-			new GameObject ("Pickup") { tag = "Pickup" }.transform.position = at;
+			UnityEngine.Object.Instantiate (factory.GetRandom (), at, Quaternion.identity);
 		score = new GameObject ("Score").AddComponent<Score> ();
 		score.Timer = Program.Label ("Timer");
 		score.scorelabel = Program.Label ("scorelabel");
@@ -47,8 +55,39 @@ public static class BoatRound {
 		water = new GameObject ("Water");
 		water.AddComponent<Renderer> ();
 		water.AddComponent<WaterSimpleScript> ().offestValue = new Vector2 (0.001f, 0.002f);
-		spot = new GameObject ("Parking").AddComponent<ParkingCollider> ();
-		spot.transform.position = new Vector3 (-0.3f, 28.4f, 28.2f);
+		spot = Place<ParkingCollider> ("Parking", new Vector3 (-0.3f, 28.4f, 28.2f));
+		Vector3 home = spot.transform.position;
+		fish = new[] { new Vector3 (10, 0, 5), new Vector3 (-8, 0, 12) }.Select (at => Place<FishMovements> ("Fish", at)).ToArray ();
+		foreach (FishMovements one in fish)
+			one.maxDist = 5;
+		arrow = Place<ArrowAnimation> ("Arrow", home + new Vector3 (0, 5, 0));
+		lamp = Place<RotatorScript> ("Lamp", home + new Vector3 (2, 0, 0));
+		lamp.BoundsCenterMode = true;
+		lamp.Speed = 45;
+		lamp.gameObject.AddComponent<Renderer> ().bounds.center = home + new Vector3 (2, 1, 1);
+		buoy = Place<RotateAroundScript> ("Buoy", home + new Vector3 (4, 0, 0));
+		buoy.RotatePoint = spot.transform;
+		buoy.Speed = 30;
+		GameObject sphere = new GameObject ("Sphere") { tag = "Sphere" };
+		sphere.SetActive (false);
+		spline = spot.gameObject.AddComponent<SplineMove> ();
+		spline.target = boat.transform;
+		spline.spherePrefab = sphere;
+		spline.displayPreview = true;
+		spline.SpheresCount = 5;
+	}
+
+	static GameObject Pickup (string name) {
+		GameObject prefab = new GameObject (name) { tag = "Pickup" };
+		prefab.SetActive (false);
+		prefab.AddComponent<RotatorScript> ().Speed = 90;
+		return prefab;
+	}
+
+	static T Place<T> (string name, Vector3 at) where T : Component, new() {
+		GameObject placed = new GameObject (name);
+		placed.transform.position = at;
+		return placed.AddComponent<T> ();
 	}
 
 	/// <summary>
@@ -73,6 +112,10 @@ public static class BoatRound {
 		for (int frame = 1; game.state == NGameMenu.State.Play && frame <= 60 * 30; frame++) {
 			Engine.Frame (Program.FrameTime);
 			Contacts ();
+			if (frame == 1)
+				spline.ShowPreview ();
+			if (frame % 30 == 0)
+				Console.WriteLine ("arrow at height " + arrow.transform.position.y.ToString ("F1") + ", first sphere " + GameObject.FindGameObjectWithTag ("Sphere").transform.position);
 			if (frame % 30 == 0)
 				Console.WriteLine ("boat " + boat.transform.position + " speed " + boat.GetComponent<Rigidbody> ().velocity.magnitude.ToString ("F1")
 					+ ", Timer " + score.Timer.text + ", scorelabel " + score.scorelabel.text + ", taken " + collectioner.CurrentCount + ", parked " + spot.IsCollided);

@@ -38,9 +38,8 @@ public class FishMovements : MonoBehaviour {
 		Debug.Log ("Collision");
 				foreach (ContactPoint contact in collision.contacts)
 		{
-		// A contact sends the target along the contact normal scaled by maxDist, measured from the
-		// world origin, not from the start point.
-		rndShift = maxDist * contact.normal;
+		// A contact sends the target along the contact normal, maxDist from the start point.
+		rndShift = startingPoint + maxDist * contact.normal;
 		rndShift.y = startingPoint.y;
 		}
 		}

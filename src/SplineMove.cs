@@ -122,10 +122,9 @@ public class SplineMove : MonoBehaviour {
 				if (isPreviewEnabled) {
 						if (targetPos != targetLastPosition) {
 								for (int i = 0; i < spheres.Length; i++) {						
-										// Example: 40 spheres gives t step 0.1/4 = 0.025, running
-										// t from 0 to 0.975. Fewer than 10 spheres divides by zero
-										// in integer math.
-										spheres [i].transform.position = curve.GetPoint (i * 0.1f / (spheres.Length / 10));
+										// Example: 40 spheres gives t step 0.025, running t from
+										// 0 to 0.975.
+										spheres [i].transform.position = curve.GetPoint ((float) i / spheres.Length);
 								}
 						}
 						if (target != null) {
@@ -139,9 +138,9 @@ public class SplineMove : MonoBehaviour {
 		//create/update the curve trajectory
 		void changeBezier()
 		{
-				// The midpoint is measured from this object, not from startPos.
-				Vector3 midDist = targetPos - transform.position;
-				Vector3 midPoint = Vector3.MoveTowards (transform.position, targetPos, midDist.magnitude / 2);
+				// The midpoint lies halfway from startPos to the target.
+				Vector3 midDist = targetPos - startPos;
+				Vector3 midPoint = Vector3.MoveTowards (startPos, targetPos, midDist.magnitude / 2);
 				// Control point height equals half the distance, so longer arcs rise higher.
 				center = midPoint + Vector3.up * midDist.magnitude / 2;
 				curve = new Bezier3 (startPos, center, targetPos);
