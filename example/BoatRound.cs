@@ -114,11 +114,11 @@ public static class BoatRound {
 			Contacts ();
 			if (frame == 1)
 				spline.ShowPreview ();
-			if (frame % 30 == 0)
+			if (frame % 30 == 0) {
 				Console.WriteLine ("arrow at height " + arrow.transform.position.y.ToString ("F1") + ", first sphere " + GameObject.FindGameObjectWithTag ("Sphere").transform.position);
-			if (frame % 30 == 0)
 				Console.WriteLine ("boat " + boat.transform.position + " speed " + boat.GetComponent<Rigidbody> ().velocity.magnitude.ToString ("F1")
 					+ ", Timer " + score.Timer.text + ", scorelabel " + score.scorelabel.text + ", taken " + collectioner.CurrentCount + ", parked " + spot.IsCollided);
+			}
 		}
 		Console.WriteLine ("state " + game.state);
 	}
