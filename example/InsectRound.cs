@@ -64,8 +64,9 @@ public static class InsectRound {
 		for (int frame = 1; game.state == NGameMenu.State.Play; frame++) {
 			Engine.Frame (Program.FrameTime);
 			Edges ();
-			if (frame % 15 == 0 && Alive ().Length > 0)
-				Alive ().Rnd ().SendMessage ("OnMouseDown");
+			GameObject[] alive = Alive ();
+			if (frame % 15 == 0 && alive.Length > 0)
+				alive.Rnd ().SendMessage ("OnMouseDown");
 			if (frame % 30 == 0)
 				Console.WriteLine ("Timer " + score.Timer.text + ", label " + score.label.text + ", alive " + Alive ().Length);
 		}
