@@ -20,7 +20,7 @@ public static class BoatRound {
 	public static SplineMove spline;
 	public static RandomFactory factory;
 	static bool atSpot;
-	static readonly Vector3[] pickups = { new Vector3 (-0.7f, 11, 10), new Vector3 (2.7f, 33, 37.3f), new Vector3 (20.7f, 36.3f, 48.8f) };
+	static readonly Vector3[] pickups = { new Vector3 (-0.7f, 11, 10), new Vector3 (9.2f, 33, 35.4f), new Vector3 (20.4f, 35.7f, 43.3f) };
 
 	public static void Build () {
 		Engine.NewScene ();

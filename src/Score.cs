@@ -31,7 +31,7 @@ public class Score : MonoBehaviour {
 		void Update () {
 				minutes = Mathf.Floor (timer / 60);
 				seconds = Mathf.Floor (timer % 60);
-				timer -= Time.deltaTime;
+				timer = Mathf.Max (timer - Time.deltaTime, overtime);
 				
 				Timer.text = minutes.ToString () + " : " + seconds.ToString ();
 				scorelabel.text = score.ToString();

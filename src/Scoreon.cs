@@ -20,6 +20,7 @@ public class Scoreon : MonoBehaviour {
 		public static int health = 0;
 		void Start () {
 				health = 0;
+				rec = PlayerPrefs.GetFloat("Record", rec);
 		}
 
 		public void Update () {

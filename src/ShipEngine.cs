@@ -143,7 +143,7 @@ public class ShipEngine : MonoBehaviour
 
 	protected virtual void UpdateDrag ()
 	{
-		rbody.AddForce (-tform.right * rbody.velocity.y * dragMult);
+		rbody.AddForce (-tform.right * relativeVelocity.x * dragMult);
 	}
 	
 	/// <summary>

@@ -156,6 +156,9 @@ public class SplineMove : MonoBehaviour {
 								spheres [i] = (GameObject)Instantiate (spherePrefab, new Vector3 (-9999, -9999, -9999), Quaternion.identity);
 						}
 				}
+				for (int i = 0; i < spheres.Length; i++) {
+						spheres [i].transform.position = curve.GetPoint ((float) i / spheres.Length);
+				}
 				isPreviewEnabled = true;
 
 		}

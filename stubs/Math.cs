@@ -124,6 +124,7 @@ namespace UnityEngine {
 		public static float Cos (float f) => MathF.Cos (f);
 		public static float Abs (float f) => MathF.Abs (f);
 		public static float Clamp (float value, float min, float max) => value < min ? min : value > max ? max : value;
+		public static float Max (float a, float b) => MathF.Max (a, b);
 		/// <summary>1 for zero and above, -1 below.</summary>
 		public static float Sign (float f) => f >= 0 ? 1 : -1;
 	}

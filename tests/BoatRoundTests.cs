@@ -51,6 +51,18 @@ public class BoatRoundTests {
 	}
 
 	[Fact]
+	public void DragDampsSidewaysDriftAndNotClimbing () {
+		BoatRound.ship.waterFriction = 0;
+		Engine.Frame (0.02f);
+		body.velocity = new Vector3 (0, 5, 0);
+		Engine.Frame (0.02f);
+		Assert.Equal (0, body.velocity.x, 5);
+		body.velocity = new Vector3 (3, 0, 0);
+		Engine.Frame (0.02f);
+		Assert.True (body.velocity.x < 3);
+	}
+
+	[Fact]
 	public void ThePlayerAtHeightZeroEndsTheRoundAsLost () {
 		Engine.Frame (0.02f);
 		Assert.Equal (NGameMenu.State.Play, BoatRound.game.state);

@@ -88,9 +88,9 @@ public class InsectRoundTests {
 	}
 
 	[Fact]
-	public void ScoreonShowsTheCountFloorsTheSecondsSavesTheBetterRecordAndEndsTheRoundAsWon () {
+	public void ScoreonShowsTheCountFloorsTheSecondsKeepsTheSavedRecordUntilBeatenAndEndsTheRoundAsWon () {
 		InsectRound.score.timer = 59.7f;
-		InsectRound.score.rec = 5;
+		PlayerPrefs.SetFloat ("Record", 5);
 		Host.Frames (1);
 		Assert.Equal ("0 : 59", InsectRound.score.Timer.text);
 		Scoreon.health = 3;

@@ -23,7 +23,7 @@ public class SceneryTests {
 	}
 
 	[Fact]
-	public void SplineMovePeaksOverTheMiddleAndItsPreviewFollowsTheTarget () {
+	public void SplineMovePeaksOverTheMiddleAndItsPreviewShowsAtOnceAndFollowsTheTarget () {
 		Vector3 start = new Vector3 (10, 1, 0), boat = BoatRound.boat.transform.position;
 		BoatRound.spline.startPos = start;
 		Host.Frames (1);
@@ -32,12 +32,14 @@ public class SceneryTests {
 		Assert.Equal (boat, curve.c);
 		Assert.Equal ((start + boat) / 2 + Vector3.up * Vector3.Distance (start, boat) / 2, curve.b);
 		BoatRound.spline.ShowPreview ();
-		BoatRound.boat.transform.position = new Vector3 (0, 5, -10);
-		Host.Frames (1);
 		GameObject[] spheres = GameObject.FindGameObjectsWithTag ("Sphere");
 		Assert.Equal (5, spheres.Length);
-		for (int i = 0; i < 5; i++)
-			Assert.Equal (BoatRound.spline.curve.GetPoint (i / 5f), spheres[i].transform.position);
+		foreach (Vector3 target in new[] { boat, new Vector3 (0, 5, -10) }) {
+			BoatRound.boat.transform.position = target;
+			Host.Frames (1);
+			for (int i = 0; i < 5; i++)
+				Assert.Equal (BoatRound.spline.curve.GetPoint (i / 5f), spheres[i].transform.position);
+		}
 		BoatRound.spline.HidePreview ();
 		Assert.All (spheres, s => Assert.Equal (new Vector3 (-9999, -9999, -9999), s.transform.position));
 	}
