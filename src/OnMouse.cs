@@ -26,15 +26,15 @@ public class OnMouse : MonoBehaviour {
 						// still destroyed but scores nothing.
 						if (gameObject.tag=="Muha") {
 								SoundPlayer.Instance.Play(muhapress.name);
-								Scoreon.health++;
+								Scoreon.score++;
 						}
 						if (gameObject.tag == "Zhuk") {
 								SoundPlayer.Instance.Play(Zhukpress.name);
-				 			Scoreon.health++;
+				 			Scoreon.score++;
 						}
 						if (gameObject.tag == "Tarakan") {
 								SoundPlayer.Instance.Play(Tarakanpress.name);
-								Scoreon.health++;
+								Scoreon.score++;
 						}
 		}
 }

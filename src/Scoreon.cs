@@ -13,18 +13,18 @@ public class Scoreon : MonoBehaviour {
 		public float rec;
 		public OnMouse OnMouse;
 		public UILabel label;
-		private bool lost = true;
+		private bool playing = true;
 		/// <summary>
 		/// Static so taps on any insect can add to it; Start resets it each round.
 		/// </summary>
-		public static int health = 0;
+		public static int score = 0;
 		void Start () {
-				health = 0;
+				score = 0;
 				rec = PlayerPrefs.GetFloat("Record", rec);
 		}
 
 		public void Update () {
-				label.text = "" + health;
+				label.text = "" + score;
 
 				minutes = Mathf.Floor(timer / 60);
 
@@ -36,16 +36,16 @@ public class Scoreon : MonoBehaviour {
 				if (timer<=overtime) {
 						// Pinning timer to 0 keeps the test below true on every later frame.
 						timer=0;
-						if (health>rec){
-								rec=health;
+						if (score>rec){
+								rec=score;
 						}
 						// This runs every frame once time is up, but the win event fires only once
-						// because of the lost flag.
+						// because of the playing flag.
 						PlayerPrefs.SetFloat("Record",rec);
-						if (lost)
+						if (playing)
 						{
 								NGameMenu.Instance.OnWon();
-								lost = false;
+								playing = false;
 						}
 				}
 		}

@@ -62,7 +62,7 @@ public class InsectRoundTests {
 			untagged.SendMessage ("OnMouseDown");
 		});
 		Assert.Equal ("sound: tarakan" + Environment.NewLine, sounds);
-		Assert.Equal (1, Scoreon.health);
+		Assert.Equal (1, Scoreon.score);
 		Assert.False (tarakan);
 		Assert.False (untagged);
 		Host.Frames (2);
@@ -70,7 +70,7 @@ public class InsectRoundTests {
 		InsectRound.game.OnWon ();
 		zhuk.SendMessage ("OnMouseDown");
 		Assert.True (zhuk);
-		Assert.Equal (1, Scoreon.health);
+		Assert.Equal (1, Scoreon.score);
 	}
 
 	[Fact]
@@ -93,7 +93,7 @@ public class InsectRoundTests {
 		PlayerPrefs.SetFloat ("Record", 5);
 		Host.Frames (1);
 		Assert.Equal ("0 : 59", InsectRound.score.Timer.text);
-		Scoreon.health = 3;
+		Scoreon.score = 3;
 		Host.Frames (1);
 		Assert.Equal ("3", InsectRound.score.label.text);
 		Assert.Equal (NGameMenu.State.Play, InsectRound.game.state);
@@ -101,7 +101,7 @@ public class InsectRoundTests {
 		Host.Frames (1);
 		Assert.Equal (5, PlayerPrefs.GetFloat ("Record"));
 		Assert.Equal (NGameMenu.State.Won, InsectRound.game.state);
-		Scoreon.health = 7;
+		Scoreon.score = 7;
 		InsectRound.game.OnLost ();
 		Host.Frames (1);
 		Assert.Equal (7, PlayerPrefs.GetFloat ("Record"));
