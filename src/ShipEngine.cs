@@ -28,7 +28,7 @@ public class ShipEngine : MonoBehaviour
 		public Transform centerOfMass = null;
 		public Transform shipMeshTform = null;
 		private Vector3 startShipMeshEuler = new Vector3();
-		private bool v = true;
+		private bool lifting = true;
 		public float waterFriction = 200;
 	
 		protected float boost = 0;
@@ -103,35 +103,35 @@ public class ShipEngine : MonoBehaviour
 	protected virtual void UpdateSail ()
 	{
 			// Reads the tagged player each physics step, not necessarily this ship.
-			float playerpositon = GameObject.FindGameObjectWithTag ("Player").transform.position.y;
+			float playerHeight = GameObject.FindGameObjectWithTag ("Player").transform.position.y;
 			float impulse = accel * rbody.mass * boost * Time.deltaTime;
-			float impulse1 = waterFriction * rbody.mass * Time.deltaTime ;
-			float v1 = impulse1 * (relativeVelocity.magnitude * 0.1f) ;
+			float frictionImpulse = waterFriction * rbody.mass * Time.deltaTime ;
+			float friction = frictionImpulse * (relativeVelocity.magnitude * 0.1f) ;
 			// Forward thrust stops once the speed reaches maxSpeed.
 			if (rigidbody.velocity.magnitude < maxSpeed)
 			rbody.AddForce (tform.forward * impulse);
-			// v flips to false at player height 25 and back to true at 15, so lift is on only
+			// lifting flips to false at player height 25 and back to true at 15, so lift is on only
 			// while climbing in that band.
-			if (v == true) 
+			if (lifting) 
 			{
-					rbody.AddForce (tform.up * impulse  / 1f);
+					rbody.AddForce (tform.up * impulse);
 			
-					if (playerpositon >= 25)
-					v = false;
+					if (playerHeight >= 25)
+					lifting = false;
 			} 
 
-			if (v == false && playerpositon <= 15)
-			v = true;
+			if (!lifting && playerHeight <= 15)
+			lifting = true;
 
 			// Falling to height 0 or below is a loss; this fires every step while it lasts.
-			if (playerpositon <= 0) 
+			if (playerHeight <= 0) 
 			{
 
 					NGameMenu.Instance.OnLost();
 			}
 
-			// Resistance grows with speed: impulse1 times a tenth of the relative speed.
-			rbody.AddForce (-rbody.velocity.normalized * v1 );
+			// Resistance grows with speed: frictionImpulse times a tenth of the relative speed.
+			rbody.AddForce (-rbody.velocity.normalized * friction );
 
 		}
 
