@@ -139,10 +139,10 @@ public class SplineMove : MonoBehaviour {
 		void changeBezier()
 		{
 				// The midpoint lies halfway from startPos to the target.
-				Vector3 midDist = targetPos - startPos;
-				Vector3 midPoint = Vector3.MoveTowards (startPos, targetPos, midDist.magnitude / 2);
+				Vector3 toTarget = targetPos - startPos;
+				Vector3 midPoint = Vector3.MoveTowards (startPos, targetPos, toTarget.magnitude / 2);
 				// Control point height equals half the distance, so longer arcs rise higher.
-				center = midPoint + Vector3.up * midDist.magnitude / 2;
+				center = midPoint + Vector3.up * toTarget.magnitude / 2;
 				curve = new Bezier3 (startPos, center, targetPos);
 		}
 		//enable the preview
